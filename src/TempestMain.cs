@@ -1,0 +1,2 @@
+public class TempestMain : ParkingMain {
+	}
