@@ -41,6 +41,10 @@ public class MapGui : MonoBehaviour {
 	public int mapN;
 	public GameObject garageButton;
 	
+	void Start () {
+		StartMe ();
+		}
+	
 	/// <summary>
 	/// Must run before Update or OnGUI use the map, since rects and references are set only here.
 	/// </summary>

@@ -150,6 +150,7 @@ public class Menu46 : MonoBehaviour {
 	void SelectUi(string ui) {
 		uiMenu.SetActive (false);
 		uiOption.SetActive (false);
+		uiAbout.SetActive (false);
 		uiPub.SetActive (false);
 		uiLoading.SetActive (false);
 		IASi6.SetActive (false);
@@ -171,6 +172,7 @@ public class Menu46 : MonoBehaviour {
 			HaveToRefreshAdsBackscreen = false;
 			} 
 		else if (ui == "About") { 
+			uiAbout.SetActive (true);
             background.sprite = background2;
             } 
 		else if (ui == "Select") { 
