@@ -22,7 +22,11 @@ public static class Program {
 		Print ();
 		string line;
 		while (!Host.quit && (line = Console.ReadLine ()) != null) {
-			try { Run (line.Split (' ', StringSplitOptions.RemoveEmptyEntries)); }
+			try {
+				Run (line.Split (' ', StringSplitOptions.RemoveEmptyEntries));
+				// A scene loaded at the end of the last frame starts and draws in the next one, before any tap.
+				if (Host.loaded && !Host.quit) { Host.Frame (Step); }
+				}
 			catch (Exception e) { Console.WriteLine ("error: " + (e.InnerException ?? e).Message); }
 			Print ();
 			}

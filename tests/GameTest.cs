@@ -72,4 +72,21 @@ public abstract class GameTest {
 	protected static Draw DrawOf (string text) {
 		return GUI.draws.FirstOrDefault (d => d.text == text);
 		}
+
+	/// <summary>
+	/// Runs the example on these typed commands as a new start, and returns what it printed split at each
+	/// print of the scene. A command's log lines follow the print before it.
+	/// </summary>
+	protected string[] Session (params string[] commands) {
+		Host.quit = false;
+		Config.isInitailzed = false;
+		AudioListener.pause = false;
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter ();
+		Console.SetOut (output);
+		Console.SetIn (new StringReader (string.Join ("\n", commands)));
+		try { Program.Main (new[] { prefs }); }
+		finally { Console.SetOut (console); }
+		return output.ToString ().Split ("== scene ");
+		}
 	}

@@ -135,30 +135,12 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void AbortingTheLoadReturnsToMenuWithAdsEverySecondReturn () {
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter ();
-		Console.SetOut (log);
-		try {
-			Load ("Menu");
-			Menu.clickMap1 ();
-			Key (KeyCode.Escape);
-			Frames ();
-			Assert.Equal ("Menu", Host.sceneName);
-			Assert.Equal (1, Config.menHangar);
-			Assert.DoesNotContain ("SHOW INT MENU", log.ToString ());
-
-			Menu.clickMap1 ();
-			Menu.onClickPlayAbort ();
-			Frames (2);
-			Assert.Equal ("Menu", Host.sceneName);
-			Assert.Equal (0, Config.menHangar);
-			Assert.False (Config.toMenu);
-			Assert.Contains ("SHOW INT MENU", log.ToString ());
-			Menu.onClickOption ();
-			Wait (1.6f);
-			Assert.True (Menu.uiMenu.activeSelf && !Menu.uiOption.activeSelf);
-			}
-		finally { Console.SetOut (console); }
+		string[] prints = Session ("Menu46.clickMap1", "key Escape", "Menu46.clickMap1", "key Escape", "Menu46.onClickOption", "wait 1.6");
+		string menu = "Menu\n  ui Canvas/Background: bg_menu\n  ui Canvas/MenuPanel/Distance: 总距离 0.0 公里\n  ui Canvas/MenuPanel/Speed: 最高速度 0 公里/小时\n  ui Canvas/MenuPanel/Stars: : 0\n";
+		Assert.All (new[] { prints [3], prints [5], prints [7] }, p => Assert.StartsWith (menu, p));
+		Assert.DoesNotContain ("error", string.Concat (prints));
+		Assert.Equal (new[] { 4 }, Enumerable.Range (0, prints.Length).Where (i => prints [i].Contains ("SHOW INT MENU")));
+		Assert.False (Config.toMenu);
 		}
 
 	[Fact]
