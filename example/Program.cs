@@ -8,7 +8,8 @@ using Object = UnityEngine.Object;
 
 /// <summary>
 /// Runs the game from the Menu scene, one typed command a line: wait S, key NAME, Type.method [args],
-/// move NAME x y z [yaw], quit. After each it prints the scene, its UI and the GUI of the last frame.
+/// toggle NAME, move NAME x y z [yaw], quit. After each it prints the scene, its UI and the GUI of the last
+/// frame.
 /// </summary>
 public static class Program {
 
@@ -45,6 +46,10 @@ public static class Program {
 			return;
 			}
 		if (c [0] == "key") { Host.Press (Enum.Parse<KeyCode> (c [1])); }
+		else if (c [0] == "toggle") {
+			Toggle toggle = GameObject.Find (c [1])?.GetComponent<Toggle> () ?? throw new ArgumentException ("no active toggle " + c [1]);
+			toggle.isOn = !toggle.isOn;
+			}
 		else if (c [0] == "move") {
 			Transform t = GameObject.Find (c [1]).transform;
 			t.position = new Vector3 (Number (c [2]), Number (c [3]), Number (c [4]));
@@ -67,6 +72,7 @@ public static class Program {
 
 	static void Print () {
 		Console.WriteLine ("== scene " + Host.sceneName);
+		if (AudioListener.pause) { Console.WriteLine ("  sound paused"); }
 		foreach (Behaviour ui in Object.FindObjectsOfType<Behaviour> ()) {
 			string shown = ui is Text text ? text.text : ui is Toggle toggle ? (toggle.isOn ? "[x]" : "[ ]") : ui is Image image ? image.sprite?.name : null;
 			if (shown != null) { Console.WriteLine ("  ui " + Path (ui.transform) + ": " + shown); }

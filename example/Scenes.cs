@@ -78,6 +78,8 @@ public static class Scenes {
 		menu.background5 = Picture ("bg_map2");
 		menu.optSound = Add<Toggle> ("Sound", optionPanel);
 		menu.optLefthand = Add<Toggle> ("Lefthand", optionPanel);
+		menu.optSound.onValueChanged += on => menu.onClickOptionSound ();
+		menu.optLefthand.onValueChanged += on => menu.onClickOptionLefthand ();
 		menu.KMtext = Label ("Distance", menuPanel);
 		menu.Speedtext = Label ("Speed", menuPanel);
 		menu.StarNbLabel = Label ("Stars", menuPanel);

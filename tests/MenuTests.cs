@@ -60,22 +60,18 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void OptionsFollowTheTogglesAndShowAgainOnANewStart () {
-		Load ("Menu");
-		Menu.optSound.isOn = true;
-		Menu.onClickOptionSound ();
-		Menu.optLefthand.isOn = true;
-		Menu.onClickOptionLefthand ();
-		Assert.True (Config.muteAll && Config.leftHand && AudioListener.pause);
-		Host.Quit ();
-		Host.SetPrefsFile (prefs);
-		Config.isInitailzed = false;
-		Config.muteAll = Config.leftHand = false;
-		Load ("Menu");
-		Assert.True (Menu.optSound.isOn && Menu.optLefthand.isOn);
-		Menu.optSound.isOn = false;
-		Menu.onClickOptionSound ();
+		string[] prints = Session ("Menu46.onClickOption", "toggle Sound", "toggle Lefthand");
+		Assert.Contains ("Sound: [x]\n  ui Canvas/OptionPanel/Lefthand: [x]\n", prints [4]);
+		Assert.True (Config.muteAll && Config.leftHand);
+		Assert.Equal (new[] { "lefthand=1", "muteall=1" }, File.ReadAllLines (prefs).Order ());
+
+		prints = Session ("toggle Sound", "Menu46.onClickOption", "toggle Sound");
+		Assert.Contains ("sound paused", prints [1]);
+		Assert.Contains ("error: no active toggle Sound", prints [1]);
+		Assert.Contains ("Sound: [x]\n  ui Canvas/OptionPanel/Lefthand: [x]\n", prints [3]);
+		Assert.DoesNotContain ("sound paused", prints [4]);
 		Assert.False (Config.muteAll || AudioListener.pause);
-		Assert.Equal (0, PlayerPrefs.GetInt ("muteall", 1));
+		Assert.Contains ("muteall=0", File.ReadAllLines (prefs));
 		}
 
 	[Fact]

@@ -6,9 +6,14 @@ namespace UnityEngine.UI
 		public string text = "";
 	}
 
+	/// <summary>
+	/// Setting isOn to a new value calls the onValueChanged listeners, which the scene wires.
+	/// </summary>
 	public class Toggle : Behaviour
 	{
-		public bool isOn;
+		bool on;
+		public System.Action<bool> onValueChanged;
+		public bool isOn { get { return on; } set { if (on == value) return; on = value; onValueChanged?.Invoke(value); } }
 	}
 
 	public class Image : Behaviour
