@@ -92,7 +92,7 @@ public static class Scenes {
 		}
 
 	/// <summary>
-	/// Map 1 holds missions 1 (parking) and 7, map 2 missions 21 (parking) and 27.
+	/// Map 1 holds missions 1 (parking), 7 and 15 (race), map 2 missions 21 (parking) and 27.
 	/// </summary>
 	static void FreeFlight (int mapN) {
 		Add<InitConfig> ("InitConfig").guiskin = new GUISkin ();
@@ -110,9 +110,13 @@ public static class Scenes {
 		GameObject missions = Make ("Missions");
 		missions.AddComponent<ManageMission> ();
 		int first = mapN == 1 ? 1 : 21;
-		Marker<ParkingMain> (missions, first, new Vector3 (100, 5, 100), new Vector3 (200, 0, 100));
-		if (mapN == 1) { Marker<RadarMission> (missions, 7, new Vector3 (-100, 5, -100), new Vector3 (-200, 0, -100)); }
-		else { Marker<ChaseMission> (missions, 27, new Vector3 (-100, 5, -100), new Vector3 (-200, 0, -100)); }
+		Marker (missions, first, new Vector3 (100, 5, 100), new Vector3 (200, 0, 100)).AddComponent<ParkingMain> ();
+		if (mapN == 1) {
+			Marker (missions, 7, new Vector3 (-100, 5, -100), new Vector3 (-200, 0, -100)).AddComponent<RadarMission> ();
+			// The race has no script of its own: its mission object holds only the landing zone.
+			Marker (missions, 15, new Vector3 (300, 5, 300), new Vector3 (400, 0, 300));
+			}
+		else { Marker (missions, 27, new Vector3 (-100, 5, -100), new Vector3 (-200, 0, -100)).AddComponent<ChaseMission> (); }
 
 		GameObject canvas = Make ("Canvas");
 		GameObject instructions = Make ("InstructionCanvas", canvas);
@@ -153,9 +157,9 @@ public static class Scenes {
 		}
 
 	/// <summary>
-	/// A mission marker with its inactive "Mission" object: the mission's script and a landing zone.
+	/// A mission marker with its inactive "Mission" object, returned for the mission's script, and a landing zone.
 	/// </summary>
-	static void Marker<T> (GameObject missions, int id, Vector3 position, Vector3 landing) where T : Component, new() {
+	static GameObject Marker (GameObject missions, int id, Vector3 position, Vector3 landing) {
 		StartMission marker = Add<StartMission> ("Marker" + id, missions);
 		marker.ID = id;
 		marker.nbMission = (id - 1) % 20 + 1;
@@ -164,7 +168,6 @@ public static class Scenes {
 		area.isTrigger = true;
 		area.size = new Vector3 (10, 10, 10);
 		marker.mission = Make ("Mission", marker.gameObject, false);
-		marker.mission.AddComponent<T> ();
 		GameObject zone = Make ("LandingZone", marker.mission);
 		zone.transform.position = landing;
 		zone.AddComponent<EndMission> ();
@@ -172,5 +175,6 @@ public static class Scenes {
 		BoxCollider zoneArea = zone.AddComponent<BoxCollider> ();
 		zoneArea.isTrigger = true;
 		zoneArea.size = new Vector3 (10, 4, 10);
+		return marker.mission;
 		}
 	}

@@ -10,8 +10,6 @@ public class FlightTests : GameTest {
 
 	static Write Hud { get { return Find<Write> (); } }
 
-	static GUIStyle Style (string name) { return Config.guiskin.GetStyle (name); }
-
 	static void StartParking () {
 		Load ("FreeFlight1");
 		Move ("Player", 100, 5, 100);
@@ -24,7 +22,7 @@ public class FlightTests : GameTest {
 		Hud.changeBeacon (GameObject.Find ("LandingZone").transform);
 		Frames (2);
 		Assert.Equal (new[] { "降落", "a1n2", "收集的星星: 0 / 2" }, Drawn ().Take (3));
-		Assert.Equal (new Color (0, 0.88f, 0), Style ("GameLabelTopLeft").normal.textColor);
+		Assert.Equal (new Color (0, 0.88f, 0), DrawOf ("降落").color);
 		Assert.Equal (90, DrawOf ("a1n2").rotation, 3);
 		Assert.Equal ("GameLabelLeft", DrawOf ("收集的星星: 0 / 2").style);
 
@@ -32,7 +30,7 @@ public class FlightTests : GameTest {
 		Frames ();
 		Assert.Equal ("任务失败", Drawn () [0]);
 		Assert.DoesNotContain ("降落", Drawn ());
-		Assert.Equal (new Color (0.88f, 0, 0), Style ("GameLabelTopLeft").normal.textColor);
+		Assert.Equal (new Color (0.88f, 0, 0), DrawOf ("任务失败").color);
 		Hud.ecrireIntro ("欢迎", 0.5f);
 		Frames ();
 		Assert.Equal ("欢迎", Drawn () [0]);
@@ -61,7 +59,7 @@ public class FlightTests : GameTest {
 		Assert.Null (GameObject.Find ("GarageButton"));
 		Wait (0.2f);
 		Assert.Equal (new Rect (320, 0, 480, 480), DrawOf ("map1").rect);
-		Assert.Equal (new[] { "map1", "level", "1", "star_on", "star_off", "star_on", "level", "7", "star_on", "star_off", "star_off", "player" }, Drawn ());
+		Assert.Equal (new[] { "map1", "level", "1", "star_on", "star_off", "star_on", "level", "7", "star_on", "star_off", "star_off", "level", "15", "star_off", "star_off", "star_off", "player" }, Drawn ());
 		Find<ManageMission> ().tabStar [0] = 3;
 		Frames ();
 		Assert.Equal (new[] { "star_on", "star_on", "star_on" }, Drawn ().Skip (3).Take (3));

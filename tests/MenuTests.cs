@@ -143,15 +143,14 @@ public class MenuTests : GameTest {
 	public void GarageKeepsTheMusicTimeAndLoadsTheGarage () {
 		Load ("Menu");
 		AudioSource music = Menu.GetComponent<AudioSource> ();
-		Assert.True (music.isPlaying);
-		music.time = 42;
+		Wait (3);
 		Menu.onClickGarage ();
-		Assert.Equal (42, Config.AudioTime);
+		Assert.Equal (3.03f, Config.AudioTime, 0.05f);
 		Assert.False (music.isPlaying);
 		Frames ();
 		Assert.Equal ("Garage", Host.sceneName);
 		Load ("Menu");
-		Assert.Equal (42, Menu.GetComponent<AudioSource> ().time);
+		Assert.Equal (Config.AudioTime + 1 / 30f, Menu.GetComponent<AudioSource> ().time, 0.001f);
 		Menu46.GoGarage = true;
 		Frames (2);
 		Assert.Equal ("Garage", Host.sceneName);

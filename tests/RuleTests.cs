@@ -44,16 +44,16 @@ public class RuleTests : GameTest {
 	[Fact]
 	public void WrongWayWarningNeedsTwoSecondsAwayAndFadesBackSlower () {
 		Load ("FreeFlight1");
-		Config.currentMISSION = new OneMission { Id = 15, Type = 24 };
+		Move ("Player", 300, 5, 300, 225);
 		Write hud = Find<Write> ();
 		hud.ecrireTopLeft ("比赛", 0, true);
 		hud.changeBeacon (GameObject.Find ("Marker1").transform);
-		Move ("Player", 0, 30, 0, 225);
+		Move ("Player", 300, 5, 300, 45);
 		Wait (1.9f);
 		Assert.Null (DrawOf ("!! 方向错误 !!"));
 		Wait (0.2f);
 		Assert.Equal ("GameLabelLimit", DrawOf ("!! 方向错误 !!").style);
-		Move ("Player", 0, 30, 0, 45);
+		Move ("Player", 300, 5, 300, 225);
 		Wait (1.2f);
 		Assert.NotNull (DrawOf ("!! 方向错误 !!"));
 		Wait (0.3f);

@@ -5,7 +5,8 @@ using System.Linq;
 namespace UnityEngine
 {
 	/// <summary>
-	/// One draw: the label's text or the texture's name, where, with which style, tint and rotation.
+	/// One draw: the label's text or the texture's name, where, with which style, colour and rotation. A label's
+	/// colour is its style's text colour times GUI.color, a texture's is GUI.color.
 	/// </summary>
 	public record Draw(string text, Rect rect, string style, Color color, float rotation);
 
@@ -17,7 +18,7 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static Matrix4x4 matrix;
 
-		public static void Label(Rect position, string text, string style) { draws.Add(new Draw(text, position, style, color, matrix.rotation)); }
+		public static void Label(Rect position, string text, string style) { draws.Add(new Draw(text, position, style, (skin == null ? Color.white : skin.GetStyle(style).normal.textColor) * color, matrix.rotation)); }
 		public static void DrawTexture(Rect position, Texture image) { draws.Add(new Draw(image?.name, position, null, color, matrix.rotation)); }
 		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords, bool alphaBlend) { DrawTexture(position, image); }
 	}
@@ -35,7 +36,7 @@ namespace UnityEngine
 
 	public class GUIStyleState
 	{
-		public Color textColor;
+		public Color textColor = Color.white;
 	}
 
 	public class GUIStyle
