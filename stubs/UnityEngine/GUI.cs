@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static Matrix4x4 matrix;
 
-		public static void Label(Rect position, string text, string style) { draws.Add(new Draw(text, position, style, (skin == null ? Color.white : skin.GetStyle(style).normal.textColor) * color, matrix.rotation)); }
+		public static void Label(Rect position, string text, string style) { draws.Add(new Draw(text, position, style, skin.GetStyle(style).normal.textColor * color, matrix.rotation)); }
 		public static void DrawTexture(Rect position, Texture image) { draws.Add(new Draw(image?.name, position, null, color, matrix.rotation)); }
 		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords, bool alphaBlend) { DrawTexture(position, image); }
 	}
