@@ -166,6 +166,8 @@ public class Write : MonoBehaviour {
 		deltaIntro=0;
 		ecrireLimit(false,string.Empty);
 		radarAlert=false;
+		activeAlert=false;
+		beginCountAlert=0;
 		InstructionEnd();
 		isFin=false;
 
@@ -258,6 +260,9 @@ public class Write : MonoBehaviour {
 
 			if (!initLabelIntro){
 				initLabelIntro=true;
+				// The intro overwrites the shared style, so the labels it hides re-measure after it.
+				initLabelMission=false;
+				initLabelTopLeft=false;
 				GUI.skin.GetStyle("GameLabelTopLeft").fontSize = Mathf.RoundToInt(22*Config.WidthRatio);
 				GUI.skin.GetStyle("GameLabelTopLeft").padding.right = Mathf.RoundToInt(10*Config.WidthRatio); 
 				GUI.skin.GetStyle("GameLabelTopLeft").normal.textColor = Color.white;
