@@ -19,7 +19,7 @@ public class EndMission : MonoBehaviour {
 
     void OnTriggerStay(Collider check)
     {
-        if (Config.Step!=1){
+        if (Config.Step!=Config.stepInGame){
             return;
         }
 
@@ -58,41 +58,41 @@ public class EndMission : MonoBehaviour {
     {
         // Step is checked again because it can change during the WaitTime delay; returning here
         // leaves isFin true.
-        if (Config.Step !=1){
+        if (Config.Step !=Config.stepInGame){
             return;
         }
 
-        if (Config.currentMISSION.Type==2){
+        if (Config.currentMISSION.Type==Config.typeParking){
             GameObject.Find("Mission").GetComponent<ParkingMain>().MissionOK();
         }
-        else if (Config.currentMISSION.Type==27){
+        else if (Config.currentMISSION.Type==Config.typePedestrian){
             GameObject.Find("Mission").GetComponent<SanglierMain>().MissionOK();
         }
-        else if (Config.currentMISSION.Type==22){
+        else if (Config.currentMISSION.Type==Config.typeParcours){
             GameObject.Find("Mission").GetComponent<ParcoursMain>().MissionOK();
         }
-        else if (Config.currentMISSION.Type ==33){
+        else if (Config.currentMISSION.Type ==Config.typeTutorial){
             GameObject.Find("Mission").GetComponent<CheckMain>().MissionOK(); 
         }
-        else if (Config.currentMISSION.Type==29){
+        else if (Config.currentMISSION.Type==Config.typeDodge){
             GameObject.Find("Mission").GetComponent<DodgeMain>().MissionOK();
         }
-        else if (Config.currentMISSION.Type==34){
+        else if (Config.currentMISSION.Type==Config.typeRescueHeli){
             GameObject.Find("Mission").GetComponent<RescueHeli>().MissionOK();
         }
-        else if (Config.currentMISSION.Type==35){
+        else if (Config.currentMISSION.Type==Config.typeCanadair){
             GameObject.Find("Mission").GetComponent<CanadairMain>().MissionOK();    
         }
-        else if (Config.currentMISSION.Type==37){
+        else if (Config.currentMISSION.Type==Config.typeWreck){
             GameObject.Find("Mission").GetComponent<WreckMain>().MissionOK();    
         }
-        else if (Config.currentMISSION.Type==39){
+        else if (Config.currentMISSION.Type==Config.typeDockerBoat){
             GameObject.Find("Mission").GetComponent<DockerBoat>().MissionOK();    
         }
-        else if (Config.currentMISSION.Type==38){
-            GameObject.Find("Mission").GetComponent<TempestMain>().MissionOK();;    
+        else if (Config.currentMISSION.Type==Config.typeTempest){
+            GameObject.Find("Mission").GetComponent<TempestMain>().MissionOK();    
         }
-        else if (Config.currentMISSION.Type==30){
+        else if (Config.currentMISSION.Type==Config.typeDemolitionCount){
             GameObject.Find("Mission").GetComponent<DemolitionHeli>().MissionOK();    
         }
 

@@ -130,8 +130,8 @@ public class Write : MonoBehaviour {
 
 
 		radarAlert=false;
-		// Mission type 24 is the only one that arms the wrong-way warning.
-		if (Config.currentMISSION.Type==24){
+		// The race is the only mission type that arms the wrong-way warning.
+		if (Config.currentMISSION.Type==Config.typeRace){
 			radarAlert=true;
 		}
 
@@ -191,7 +191,7 @@ public class Write : MonoBehaviour {
 			// Hysteresis: facing more than 90 degrees away for over 2 s turns the warning on; it
 			// decays 1.5 times faster once back on course and turns off when the counter reaches
 			// 0. An angle of exactly 90 changes nothing.
-			if ( radarAlert==true && Config.Step==1){
+			if ( radarAlert==true && Config.Step==Config.stepInGame){
 				if ( Mathf.Abs(myParam2Point.angleXZ) > 90 && !activeAlert){
 					beginCountAlert += Time.deltaTime;
 					if (beginCountAlert>2){
@@ -229,7 +229,7 @@ public class Write : MonoBehaviour {
 
 		if (isPause){ 
 			string stext = "暂停";  
-			if (Config.MissionStep!=0){
+			if (Config.MissionStep!=Config.mstepNone){
 				stext="暂停：任务 "+Config.nbMission.ToString();
 			}
 
@@ -343,8 +343,8 @@ public class Write : MonoBehaviour {
 				}
 			}
 			
-			// The score panel shows only at MissionStep 2.
-			if (Config.MissionStep!=2) return;
+			// The score panel shows only while a mission is in game.
+			if (Config.MissionStep!=Config.mstepInGame) return;
 			if (!initLabelLeft){
 				initLabelLeft=true;
 				GUI.skin.GetStyle("GameLabelLeft").fontSize = Mathf.RoundToInt(15*Config.WidthRatio);
@@ -361,11 +361,11 @@ public class Write : MonoBehaviour {
 			Color couleur2 = Color.white;
 		
 			switch(Config.currentMISSION.Type){
-			   case 2:
+			   case Config.typeParking:
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()) + FPLocalization.Instance.NumberToLocalizedString(" / 2");
 				break;
 			
-			   case 5:
+			   case Config.typeCheckpoint:
 				texte="时间"+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore.ToString()) + " "+"秒";
 				if (Config.currentMISSION.opt1==0){
 					if (Config.currentScore!=0){
@@ -390,7 +390,7 @@ public class Write : MonoBehaviour {
 					}
 				}
 			   	break;
-			   case 8:
+			   case Config.typeFollowMe:
 				if (!isFin  && Config.currentScore!=-1){
 					// float.Parse throws if winScore is not a numeric string. Red when at or above
 					// opt2, orange from opt1, otherwise white.
@@ -403,14 +403,14 @@ public class Write : MonoBehaviour {
 					texte=FPLocalization.Instance.GetTS("distance")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore.ToString())+" "+FPLocalization.Instance.GetTS("m");
 					texte2=FPLocalization.Instance.GetTS("max_distance")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString("F1"))+" "+FPLocalization.Instance.GetTS("m");
 				} else if (isFin ){
-					couleur1=new Color(1f , 1f , 1f );
+					couleur1=Color.white;
 					texte=FPLocalization.Instance.GetTS("max_distance")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore.ToString())+" "+FPLocalization.Instance.GetTS("m");
 				} else {
 					texte=FPLocalization.Instance.GetTS("distance")+" : -- "+FPLocalization.Instance.GetTS("m");
 					texte2=FPLocalization.Instance.GetTS("max_distance")+" : -- "+FPLocalization.Instance.GetTS("m");
 				}
 				break;			   
-			   case 19:
+			   case Config.typeBirds:
 				if (Config.currentScore2>0){
 					texte2="距离"+" : "+Config.currentScore2.ToString("F1");
 				} 
@@ -420,43 +420,43 @@ public class Write : MonoBehaviour {
 					texte="羊受伤了"+" : "+Config.currentScore;
 				}	
 				break;			   
-			   case 22:
+			   case Config.typeParcours:
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()) + FPLocalization.Instance.NumberToLocalizedString(" / 2");
 				break;
-			   case 24:				
+			   case Config.typeRace:				
 				texte="位置"+" : "+GarnonoUtils.NbToPos(Mathf.FloorToInt(Config.currentScore2) );
 				break;
 			   
-			   case 25: 
+			   case Config.typeNoEscape: 
 				texte=FPLocalization.Instance.GetTS("gangsters_crashed")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()+ " / 3");
 				break;
-			   case 27: 
+			   case Config.typePedestrian: 
 				texte="时间限制"+" : "+Config.winScore+" "+ "秒";
 				texte2="放倒动物"+" : "+Config.currentScore;
 				break;
-			   case 29 :					
+			   case Config.typeDodge :					
 				texte="撞车" +" : " + Config.currentScore.ToString()+string.Empty;
 				break;
-			   case 30:					
+			   case Config.typeDemolitionCount:					
 				texte=FPLocalization.Instance.GetTS("explode_things")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()+ " / 9");
 				break;
-			   case 31:				
+			   case Config.typeRescue:				
 				texte="时间限制" + " : " + FPLocalization.Instance.NumberToLocalizedString(Config.winScore )+ " " + FPLocalization.Instance.GetTS("sec");
 				texte2="车祸"+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString())+" "+FPLocalization.Instance.GetTS("m");
 				break;	
 				
-			   case 32 :
+			   case Config.typeRadar :
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString())+ FPLocalization.Instance.NumberToLocalizedString(" / 2");
 				texte2=FPLocalization.Instance.GetTS("target_capture")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore2.ToString()) + "%";
 				break;						
 			   
-			   case 33 :
+			   case Config.typeTutorial :
   				if (Config.currentScore3==1){		   
 					texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()) + FPLocalization.Instance.NumberToLocalizedString(" / 2");
 				}
 				break;
 			   
-			   case 35 :
+			   case Config.typeCanadair :
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()+ " / 2");
 				if (Config.currentScore2!=0 ){
 					couleur2=colorVert;
@@ -469,7 +469,7 @@ public class Write : MonoBehaviour {
 
 
 				break;
-			   case 36 :
+			   case Config.typeTruck :
 				texte=FPLocalization.Instance.GetTS("time")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore.ToString()) + " "+FPLocalization.Instance.GetTS("sec");
 				if (Config.currentScore2!=0 ){
 					couleur2=colorVert;
@@ -481,16 +481,16 @@ public class Write : MonoBehaviour {
 
 				break;
 			   
-			   case 37:
+			   case Config.typeWreck:
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()) + FPLocalization.Instance.NumberToLocalizedString(" / 2");
 				break;	
-			   case 34 :
+			   case Config.typeRescueHeli :
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()+ " / 2");
 				break;	
-			   case 38 :
+			   case Config.typeTempest :
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()+ " / 2");
 				break;
-			   case 39:
+			   case Config.typeDockerBoat:
 				texte=FPLocalization.Instance.GetTS("stars_collected")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()) + FPLocalization.Instance.NumberToLocalizedString(" / 1");
 				if (Config.currentScore3==0 ){
 					couleur2=Color.white;
@@ -502,7 +502,7 @@ public class Write : MonoBehaviour {
 				}
 				break;
 			   
-			   case 41 :	
+			   case Config.typeNoEscapeMagnet :	
 				texte="时间" + " : " + Config.winScore + " " + "秒";
 				// Mission Id 7 reads its progress from RadarMission instead of ChaseMission.
 				if (Config.currentMISSION.Id != 7){
@@ -522,7 +522,7 @@ public class Write : MonoBehaviour {
 					}
 				}
 				break;
-			   case 42 :
+			   case Config.typeSpotlightFind :
 				texte=FPLocalization.Instance.GetTS("target_capture")+": "+FPLocalization.Instance.NumberToLocalizedString(ChaseMission1.chasingProgress.ToString("f0")) + "%";
 				texte2=FPLocalization.Instance.GetTS("time")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore.ToString()) + " "+FPLocalization.Instance.GetTS("sec");
 
@@ -532,7 +532,7 @@ public class Write : MonoBehaviour {
 					couleur1=Color.white;
 				}
 				break;
-			   case 43 :	
+			   case Config.typeEscortShip :	
 				if (!isFin  && Config.currentScore!=-1){
 					float tailleBand=float.Parse(Config.winScore);
 					if (tailleBand >= Config.currentMISSION.opt2){
@@ -543,14 +543,14 @@ public class Write : MonoBehaviour {
 					texte=FPLocalization.Instance.GetTS("distance")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore.ToString())+" "+FPLocalization.Instance.GetTS("m");
 					texte2=FPLocalization.Instance.GetTS("max_distance")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString("F1"))+" "+FPLocalization.Instance.GetTS("m");
 				} else if (isFin ){
-					couleur1=new Color(1f , 1f , 1f );
+					couleur1=Color.white;
 					texte=FPLocalization.Instance.GetTS("max_distance")+" : "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore.ToString())+" "+FPLocalization.Instance.GetTS("m");
 				} else {
 					texte=FPLocalization.Instance.GetTS("distance")+" : -- "+FPLocalization.Instance.GetTS("m");
 					texte2=FPLocalization.Instance.GetTS("max_distance")+" : -- "+FPLocalization.Instance.GetTS("m");
 				}
 				break;
-			   case 40 :
+			   case Config.typeNoEscapeRocket :
 				texte=FPLocalization.Instance.GetTS("time")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.winScore) + " "+ FPLocalization.Instance.GetTS("sec");
 				texte2=FPLocalization.Instance.GetTS("tank_health")+FPLocalization.Instance.NumberToLocalizedString(NoEscapeRocket.healthPunzer.ToString("f0"))+" %" ;
 				break;
