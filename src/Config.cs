@@ -206,10 +206,7 @@ public static class Config
 	public static int Quality = 0;
 	
 	
-	/// <summary>
-	/// Evaluates to about 6.2831855 in float precision, the same as 2 * Mathf.PI.
-	/// </summary>
-	public static float TwoPi = 2 * 3.141592654f;
+	public static float TwoPi = 2 * Mathf.PI;
 	
 	
 	public static float WidthRatio = 1;
