@@ -25,7 +25,7 @@ public class ColorioBox : MonoBehaviour
     public virtual void  Awake()
     {
         // Throws if no object is named Main Camera.
-        mainCam =(Camera)GameObject.Find("Main Camera").GetComponent(typeof(Camera));
+        mainCam =GameObject.Find("Main Camera").GetComponent<Camera>();
         mts = mt;
     }
 

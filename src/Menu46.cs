@@ -79,11 +79,10 @@ public class Menu46 : MonoBehaviour {
 		
 		myCar = GameObject.Find ("Player");
 		
-		GUITexture IASI6T = (GUITexture)IASi6.GetComponent(typeof(GUITexture));
 		AdSizeI6 = 175 * Config.WidthRatio;
 		float AdSize2 = AdSizeI6 * 1.6f;
 
-		IASI6T.pixelInset = new Rect (0, 0, AdSizeI6, AdSize2);
+		IASi6.GetComponent<GUITexture>().pixelInset = new Rect (0, 0, AdSizeI6, AdSize2);
 		
 		if (!Config.muteAll) { AudioListener.pause = false; }
 		

@@ -64,7 +64,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return comps.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type type) { return comps.FirstOrDefault(type.IsInstanceOfType); }
 
 		public T[] GetComponentsInChildren<T>()
 		{
