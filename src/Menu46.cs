@@ -430,11 +430,11 @@ public class Menu46 : MonoBehaviour {
 			if (countLoadingLabel > 0.2f) {
 				countLoadingLabel = 0f;
 				if(StepLoadingLabel==0) { Loading.text = FPLocalization.Instance.GetTS ("loading"); } 
-				else if(StepLoadingLabel==1) { Loading.text = Loading.text = FPLocalization.Instance.GetTS ("loading")+"."; } 
-				else if(StepLoadingLabel==2) { Loading.text = Loading.text = FPLocalization.Instance.GetTS ("loading")+"..";; } 
-				else if(StepLoadingLabel==3) { Loading.text = Loading.text = FPLocalization.Instance.GetTS ("loading")+"..."; }
-				else if(StepLoadingLabel==4) { Loading.text = Loading.text = FPLocalization.Instance.GetTS ("loading")+".."; }
-				else if(StepLoadingLabel==5) { Loading.text = Loading.text = FPLocalization.Instance.GetTS ("loading")+"."; }
+				else if(StepLoadingLabel==1) { Loading.text = FPLocalization.Instance.GetTS ("loading")+"."; } 
+				else if(StepLoadingLabel==2) { Loading.text = FPLocalization.Instance.GetTS ("loading")+".."; } 
+				else if(StepLoadingLabel==3) { Loading.text = FPLocalization.Instance.GetTS ("loading")+"..."; }
+				else if(StepLoadingLabel==4) { Loading.text = FPLocalization.Instance.GetTS ("loading")+".."; }
+				else if(StepLoadingLabel==5) { Loading.text = FPLocalization.Instance.GetTS ("loading")+"."; }
 				StepLoadingLabel++;
 				if(StepLoadingLabel>5) { StepLoadingLabel = 0; }
 				}

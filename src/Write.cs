@@ -435,7 +435,7 @@ public class Write : MonoBehaviour {
 				texte2="放倒动物"+" : "+Config.currentScore;
 				break;
 			   case Config.typeDodge :					
-				texte="撞车" +" : " + Config.currentScore.ToString()+string.Empty;
+				texte="撞车" +" : " + Config.currentScore.ToString();
 				break;
 			   case Config.typeDemolitionCount:					
 				texte=FPLocalization.Instance.GetTS("explode_things")+": "+FPLocalization.Instance.NumberToLocalizedString(Config.currentScore.ToString()+ " / 9");
