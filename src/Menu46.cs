@@ -99,10 +99,10 @@ public class Menu46 : MonoBehaviour {
 			
         // Android density pixels use 160 dpi as 1x. left and bottom are clamped but not used
         // afterwards.
-        float PixelScalePIxel = Screen.dpi / 160;
+        float pixelScale = Screen.dpi / 160;
 		int fNewWidthPixel = Mathf.RoundToInt (Screen.width * 0.6f);
-		int left=Mathf.RoundToInt ((fNewWidthPixel / 2.0f - 150 * PixelScalePIxel) / PixelScalePIxel);
-		int bottom=Mathf.RoundToInt ((Screen.height / 2.0f - 125 * PixelScalePIxel) / PixelScalePIxel);
+		int left=Mathf.RoundToInt ((fNewWidthPixel / 2.0f - 150 * pixelScale) / pixelScale);
+		int bottom=Mathf.RoundToInt ((Screen.height / 2.0f - 125 * pixelScale) / pixelScale);
         
 		if(left <0) { left=0; }
 		if(bottom <0) { bottom=0; }
@@ -219,8 +219,8 @@ public class Menu46 : MonoBehaviour {
 		int stars = 0;
 		
 		for (int i = 0; i < Config.AllMissions.Count; i++) {
-			int stop = PlayerPrefs.GetInt ("mission_" + Config.AllMissions [i].Id.ToString (), 0);
-			stars += stop;
+			int missionStars = PlayerPrefs.GetInt ("mission_" + Config.AllMissions [i].Id.ToString (), 0);
+			stars += missionStars;
 			}
         showRate = false;
 		if (PlayerPrefs.GetInt ("already_rate", 0) == 0 && stars > 6) { showRate = true; }
