@@ -58,7 +58,7 @@ public static class Config
 
 	//**********************************************
 
-	public static bool isInitailzed = false;
+	public static bool isInitialized = false;
 
 	//************************************************
 

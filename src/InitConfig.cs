@@ -9,8 +9,8 @@ public class InitConfig : MonoBehaviour {
 	public GUISkin guiskin;
 
 	void Awake () {
-		if (Config.isInitailzed) { return; }
-		Config.isInitailzed = true;
+		if (Config.isInitialized) { return; }
+		Config.isInitialized = true;
 		Config.guiskin = guiskin;
 
 		// One mission a line: Id Type opt1 opt2.

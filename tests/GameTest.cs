@@ -18,7 +18,7 @@ public abstract class GameTest {
 		Scenes.Register ();
 		Host.SetPrefsFile (prefs);
 		Host.quit = false;
-		Config.isInitailzed = false;
+		Config.isInitialized = false;
 		Config.STARS = 0;
 		Config.Step = 0;
 		Config.MissionStep = 0;
@@ -79,7 +79,7 @@ public abstract class GameTest {
 	/// </summary>
 	protected string[] Session (params string[] commands) {
 		Host.quit = false;
-		Config.isInitailzed = false;
+		Config.isInitialized = false;
 		AudioListener.pause = false;
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter ();
