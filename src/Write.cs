@@ -243,13 +243,13 @@ public class Write : MonoBehaviour {
 				Vector2 size=GUI.skin.GetStyle("GameLabelTopLeft").CalcSize(new GUIContent(stext));
 				float labelWidth = size.x+Mathf.RoundToInt(10*Config.WidthRatio)  ;
 				// 8/2 is integer division, giving 4 times WidthRatio of extra height.
-				float labelHeigth  = size.y+8/2*Config.WidthRatio; 
+				float labelHeight  = size.y+8/2*Config.WidthRatio; 
 
 				// Right-aligned: the label's right edge is the screen edge.
 				labelRectPause.x = Screen.width-labelWidth;
 				labelRectPause.y = 12*Config.HeightRatio ;
 				labelRectPause.width = labelWidth;
-				labelRectPause.height = labelHeigth;
+				labelRectPause.height = labelHeight;
 			} 
 			GUI.Label(labelRectPause, stext, "GameLabelTopLeft");
 			return;
@@ -268,12 +268,12 @@ public class Write : MonoBehaviour {
 				GUI.skin.GetStyle("GameLabelTopLeft").normal.textColor = Color.white;
 				Vector2 size=GUI.skin.GetStyle("GameLabelTopLeft").CalcSize(new GUIContent(msgIntro));
 				float labelWidth = size.x+Mathf.RoundToInt(10*Config.WidthRatio)  ;
-				float labelHeigth  = size.y+8/2*Config.WidthRatio; 
+				float labelHeight  = size.y+8/2*Config.WidthRatio; 
 
 				labelRectIntro.x = Screen.width-labelWidth;
 				labelRectIntro.y =12*Config.HeightRatio ;
 				labelRectIntro.width = labelWidth;
-				labelRectIntro.height = labelHeigth;
+				labelRectIntro.height = labelHeight;
 			} 
 			GUI.Label(labelRectIntro, msgIntro, "GameLabelTopLeft");
 			return;
@@ -288,12 +288,12 @@ public class Write : MonoBehaviour {
 				GUI.skin.GetStyle("GameLabelTopLeft").normal.textColor = colorMission;
 				Vector2 size=GUI.skin.GetStyle("GameLabelTopLeft").CalcSize(new GUIContent(msgMission));
 				float labelWidth = size.x+Mathf.RoundToInt(10*Config.WidthRatio)  ;
-				float labelHeigth  = size.y+8/2*Config.WidthRatio; 
+				float labelHeight  = size.y+8/2*Config.WidthRatio; 
 
 				labelRectMission.x = Screen.width-labelWidth;
 				labelRectMission.y =12*Config.HeightRatio ;
 				labelRectMission.width = labelWidth;
-				labelRectMission.height = labelHeigth;
+				labelRectMission.height = labelHeight;
 			} 
 			GUI.Label(labelRectMission, msgMission, "GameLabelTopLeft");
 			return;
@@ -320,11 +320,11 @@ public class Write : MonoBehaviour {
 					GUI.skin.GetStyle("GameLabelTopLeft").normal.textColor = colorTopLeft;
 					Vector2 size=GUI.skin.GetStyle("GameLabelTopLeft").CalcSize(new GUIContent(msgTopLeft));
 					float labelWidth = size.x+Mathf.RoundToInt(10*Config.WidthRatio)  ;
-					float labelHeigth  = size.y+8/2*Config.WidthRatio; 
+					float labelHeight  = size.y+8/2*Config.WidthRatio; 
 					labelRectTopLeft.x=Screen.width-labelWidth;
 					labelRectTopLeft.y=12*Config.HeightRatio ;
 					labelRectTopLeft.width=labelWidth;
-					labelRectTopLeft.height=labelHeigth;
+					labelRectTopLeft.height=labelHeight;
 				
 					if (hasRadar){
 						// Arrow overlaps the label's left edge by 10% of its width.
@@ -571,14 +571,14 @@ public class Write : MonoBehaviour {
 					size=GUI.skin.GetStyle("GameLabelLeft").CalcSize(new GUIContent(texte));
 				}
 				float labelWidth = size.x+Mathf.RoundToInt(10*Config.WidthRatio)  ;
-				float labelHeigth  = size.y+12*Config.WidthRatio/2; 
+				float labelHeight  = size.y+12*Config.WidthRatio/2; 
 
 				labelRectLeft.x=Screen.width-labelWidth;
 				// Sits under the top-left label; it uses that label's last measured rect, which
 				// stays at zero until it is first drawn.
 				labelRectLeft.y=6*Config.HeightRatio+ labelRectTopLeft.y+labelRectTopLeft.height ;
 				labelRectLeft.width=labelWidth;
-				labelRectLeft.height=labelHeigth;
+				labelRectLeft.height=labelHeight;
 				// GUI.color is left tinted after this; nothing later in OnGUI resets it.
 				GUI.color=couleur1;
 				GUI.Label(labelRectLeft, texte, "GameLabelLeft");
