@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 to 17 of the free-flight maps, through the FreeFlight1 scene.
+/// What the free-flight maps do, through the FreeFlight1 scene.
 /// </summary>
 public class FlightTests : GameTest {
 

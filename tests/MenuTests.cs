@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 9 of the main menu, through the Menu scene.
+/// What the main menu does, through the Menu scene.
 /// </summary>
 public class MenuTests : GameTest {
 

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: HUD panel texts and warnings, landing refusals, star rules, angles.
+/// The rules the menu and maps rest on: HUD panel texts and warnings, landing refusals, star rules, angles.
 /// </summary>
 public class RuleTests : GameTest {
 
