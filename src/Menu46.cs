@@ -43,7 +43,7 @@ public class Menu46 : MonoBehaviour {
 	
 	public static AsyncOperation loadingLevel;
 	int StepLoading;
-	float countWait2Sec;
+	float countWaitGo;
 	
 	int StepLoadingLabel;
 	float countLoadingLabel;
@@ -320,7 +320,7 @@ public class Menu46 : MonoBehaviour {
 		showAdmobNow = true;
 		StepLoading = 1;
 		StepLoadingLabel = 0;
-		countWait2Sec = 0f;
+		countWaitGo = 0f;
 		countLoadingLabel = 0f;
 		
 		if (GetComponent<AudioSource>().isPlaying) { Config.AudioTime = GetComponent<AudioSource>().time; }
@@ -423,7 +423,7 @@ public class Menu46 : MonoBehaviour {
 				showAdmobNow = false;
 				}
 			
-			countWait2Sec += Time.deltaTime;
+			countWaitGo += Time.deltaTime;
 			
 			countLoadingLabel += Time.deltaTime;
 			// Cycles the loading label every 0.2 s through 0, 1, 2, 3, 2, 1 dots.
@@ -441,13 +441,13 @@ public class Menu46 : MonoBehaviour {
 
             // Go appears after 3.8 s, or at once without ads, once progress passes 0.8. With
             // activation held, progress stops at 0.9.
-            if (countWait2Sec>3.8f || Config.NOADS) {
+            if (countWaitGo>3.8f || Config.NOADS) {
                 if (loadingLevel != null) {
                     if (loadingLevel.progress > 0.8f) {
                         StepLoading = 2;
                         BtGo.SetActive(true);
                         BtLoading.SetActive(false);
-                        countWait2Sec = 0f;
+                        countWaitGo = 0f;
                     }
                 }
                 }
